@@ -246,7 +246,7 @@ namespace O.Menu.Manage.FundManage
             // Initialization
             if (e.SummaryProcess == CustomSummaryProcess.Start)
             {
-                // Two slots are enough because CoverBalance uses tag 1 and slot 0 is unused. A new
+                // Two slots are enough because OccurBalance uses tag 1 and slot 0 is unused. A new
                 // custom column with a tag of 2 or more would need a larger array.
                 coverSummaryColumns = new decimal[2];
             }
@@ -353,25 +353,25 @@ namespace O.Menu.Manage.FundManage
         private void SetSummaryItems()
         {
             #region 资管列表
-            // 入出金
-            gvFundInfo.Columns["RechargeWithdraw"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvFundInfo.Columns["RechargeWithdraw"].SummaryItem.Tag = 1;
+            // 成立规模
+            gvFundInfo.Columns["FundSize"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvFundInfo.Columns["FundSize"].SummaryItem.Tag = 1;
 
-            // 手续费
-            gvFundInfo.Columns["TotalFee"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvFundInfo.Columns["TotalFee"].SummaryItem.Tag = 2;
+            // 净资产
+            gvFundInfo.Columns["NetValue"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvFundInfo.Columns["NetValue"].SummaryItem.Tag = 2;
 
-            // 追保金额
-            gvFundInfo.Columns["NeedFund"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvFundInfo.Columns["NeedFund"].SummaryItem.Tag = 3;
+            // 累计补仓金额
+            gvFundInfo.Columns["RepayBaldebt"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvFundInfo.Columns["RepayBaldebt"].SummaryItem.Tag = 3;
 
-            // 平仓盈亏
-            gvFundInfo.Columns["EvenFlatOffset"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvFundInfo.Columns["EvenFlatOffset"].SummaryItem.Tag = 4;
+            // 优先级资金
+            gvFundInfo.Columns["InitialInvestment"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvFundInfo.Columns["InitialInvestment"].SummaryItem.Tag = 4;
 
-            // 客户权益
-            gvFundInfo.Columns["CustomerPower"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvFundInfo.Columns["CustomerPower"].SummaryItem.Tag = 5;
+            // 夹层资金
+            gvFundInfo.Columns["ClassifyMoney"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvFundInfo.Columns["ClassifyMoney"].SummaryItem.Tag = 5;
 
             // 成员名称
             gvFundInfo.Columns["FundName"].SummaryItem.SummaryType = SummaryItemType.Sum;
@@ -381,15 +381,15 @@ namespace O.Menu.Manage.FundManage
             #endregion
 
             #region 冲正列表
-            // 需冲正资金
-            gvCoverInfo.Columns["CoverBalance"].SummaryItem.SummaryType = SummaryItemType.Custom;
-            gvCoverInfo.Columns["CoverBalance"].SummaryItem.Tag = 1;
+            // 补仓金额
+            gvCoverInfo.Columns["OccurBalance"].SummaryItem.SummaryType = SummaryItemType.Custom;
+            gvCoverInfo.Columns["OccurBalance"].SummaryItem.Tag = 1;
 
-            // 操作
-            gvCoverInfo.Columns["Operation"].SummaryItem.SummaryType = SummaryItemType.Sum;
+            // 操作员
+            gvCoverInfo.Columns["OperatorName"].SummaryItem.SummaryType = SummaryItemType.Sum;
             // Tag 99 keeps the footer of this column empty, because it holds no amount.
-            gvCoverInfo.Columns["Operation"].SummaryItem.Tag = 99;
-            gvCoverInfo.Columns["Operation"].SummaryItem.DisplayFormat = "";
+            gvCoverInfo.Columns["OperatorName"].SummaryItem.Tag = 99;
+            gvCoverInfo.Columns["OperatorName"].SummaryItem.DisplayFormat = "";
             #endregion
         }
         #endregion

@@ -42,7 +42,7 @@ namespace O.Menu.Manage.FundManage
             this.cmbCapitalAcc.DataSource = _dataService.QueryCapitalAccountInfo(_fundInfo.FundId);
             this.Refresh();
             this.cmbCapitalAcc.KeyName = "CAPITALACCOUNTID";
-            this.cmbCapitalAcc.VisibleColumnNames = "FUNDNAME,BANK,CAPITALDIVIDE,BALANCE";
+            this.cmbCapitalAcc.VisibleColumnNames = "CAPITALACCOUNTNO,CAPITALACCOUNTNAME";
             this.cmbCapitalAcc.ItemIndex = -1;
 
             this.cmbFund.FundID = this._fundInfo.FundId;
