@@ -53,10 +53,13 @@ namespace O.BizControl.BaseControl
             set { _unit.Width = value; }
         }
 
+        /// <summary>
+        /// 按小数位数取整后存放,所存即所见
+        /// </summary>
         public decimal Value
         {
             get { return _number.Value; }
-            set { _number.Value = value; }
+            set { _number.Value = Math.Round(value, DecimalPlaces); }
         }
 
         public int DecimalPlaces
