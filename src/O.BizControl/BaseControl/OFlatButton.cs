@@ -93,7 +93,6 @@ namespace O.BizControl.BaseControl
                     if (!args.Result)
                     {
                         OMsgBoxUtility.ShowTips(FindForm(), args.ErrorMessage);
-                        item.Key.Focus();
                         return;
                     }
                 }
