@@ -49,7 +49,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum ShowFilterPanelMode
     {
         Default,
-        ShowAlways,
         Never
     }
 
