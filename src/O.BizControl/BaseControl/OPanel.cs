@@ -45,6 +45,8 @@ namespace O.BizControl.BaseControl
 
     public class OPanel : Panel
     {
+        internal static readonly Color ToolBarColor = Color.FromArgb(37, 37, 38);
+
         private PnlBackColorEnum _backColorStyle;
 
         public PnlBackColorEnum BackColorStyle
@@ -53,7 +55,7 @@ namespace O.BizControl.BaseControl
             set
             {
                 _backColorStyle = value;
-                if (value == PnlBackColorEnum.ToolBar) BackColor = Color.FromArgb(37, 37, 38);
+                if (value == PnlBackColorEnum.ToolBar) BackColor = ToolBarColor;
             }
         }
 

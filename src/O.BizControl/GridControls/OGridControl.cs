@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using O.BizControl.BaseControl;
 using O.Common.Public;
 using O.Common.Skin;
 
@@ -23,7 +24,7 @@ namespace O.BizControl.GridControls
             Grid.DefaultCellStyle.ForeColor = Grid.ColumnHeadersDefaultCellStyle.ForeColor = Footer.ForeColor = Color.Gainsboro;
             Grid.EnableHeadersVisualStyles = false;
             Grid.BorderStyle = BorderStyle.None;
-            Footer.BackColor = Color.FromArgb(37, 37, 38);
+            Footer.BackColor = OPanel.ToolBarColor;
         }
 
         public bool UseDisabledStatePainter { get; set; }
