@@ -89,6 +89,7 @@ namespace FundManage.Tests
                     Assert.Equal("101", Screen.Get<ComboFund>(dialog, "cmbFund").Value);
                     Screen.Get<OMemoEdit>(dialog, "oRemark").Text = "跌破补仓线";
                     Screen.Get<OFlatButton>(dialog, "btnOK").PerformClick();
+                    Assert.Equal(new object[] { '0', 0 }, new object[] { dialog.CoverCurrentInfo.AdjustFlag, dialog.CoverCurrentInfo.CapitalAccountId });
                 });
                 screen.Click("btnCover");
 
@@ -115,7 +116,11 @@ namespace FundManage.Tests
                     Screen.Get<OCheckBox>(dialog, "oCheckBox1").Checked = true;
                     accounts.ItemIndex = 1;
                     Assert.Equal("2", accounts.Value);
+                    Screen.Get<OMemoEdit>(dialog, "oRemark").Text = "备付账户补仓";
                     Screen.Get<OFlatButton>(dialog, "btnOK").PerformClick();
+                    CoverCurrentSetEntity set = dialog.CoverCurrentInfo;
+                    Assert.Equal(new object[] { 101, '1', 2, 2000000.0, "备付账户补仓" },
+                        new object[] { set.FundId, set.AdjustFlag, set.CapitalAccountId, set.DealBaldebt, set.Remark });
                 });
                 screen.Click("btnCover");
                 Screen.Wait(() => screen.Covers.Count == 3);
@@ -132,6 +137,7 @@ namespace FundManage.Tests
                 Screen.Wait(() => screen.Covers.Count == 0);
                 Screen.OnShown<PositionCoverDialog>(dialog =>
                 {
+                    Assert.Equal(0m, Screen.Get<OLabelNumericUpDown>(dialog, "numCoverCaptital").Value);
                     screen.Answer(DialogResult.OK);
                     Screen.Get<OFlatButton>(dialog, "btnOK").PerformClick();
                     Assert.True(dialog.Visible);
@@ -217,8 +223,9 @@ namespace FundManage.Tests
         class RecordingView : IFundManageView
         {
             public readonly List<Exception> Errors = new List<Exception>();
+            public int FundsThread;
             public void OnError(Exception ex) { lock (Errors) Errors.Add(ex); }
-            public void FundInfoQueryCompleted(List<StructFundInfoEntity> entities) { }
+            public void FundInfoQueryCompleted(List<StructFundInfoEntity> entities) { FundsThread = Thread.CurrentThread.ManagedThreadId; }
             public void CoverInfoQueryCompleted(List<CoverCurrentInfoEntity> entities) { }
         }
 
@@ -231,6 +238,18 @@ namespace FundManage.Tests
             Screen.Wait(() => { lock (view.Errors) return view.Errors.Count == 1; });
             var error = Assert.IsType<OException>(view.Errors[0]);
             Assert.Equal(new object[] { "产品[999]不存在", 1040002 }, new object[] { error.Message, error.Code });
+        }
+
+        [Fact]
+        public void QueryResultsReachTheViewOnTheUIThread()
+        {
+            using (new Screen())
+            {
+                var view = new RecordingView();
+                new FundManagePresenter(view).QueryFundInfo();
+                Screen.Wait(() => view.FundsThread != 0);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, view.FundsThread);
+            }
         }
 
         [Fact]
@@ -255,6 +274,14 @@ namespace FundManage.Tests
                 Screen.Settle();
                 Assert.Equal(1500000, screen.Funds[0].RepayBaldebt);
             }
+        }
+
+        [Fact]
+        public void RiskTipsBandsMeetAtTheLineAndAtFivePercentAboveIt()
+        {
+            Assert.Equal(new[] { "持续关注", "持续关注", "警告", "警告", "危险" },
+                new[] { 0.5, 1.0, 1.01, 1.05, 1.06 }.Select(nav => new StructFundInfoEntity { ActivePrice = 1.0, Nav = nav }.RiskTips));
+            Assert.Equal("2023-06-01", new StructFundInfoEntity { EstablishDate = 20230601 }.EstablishDateDisplay);
         }
 
         [Fact]
