@@ -108,7 +108,7 @@ namespace O.Common.LogicService
                 Remark = (string)e.Attribute("remark")
             }).ToList();
             Operator = new NameTable(no => Locked(() => _operators.ContainsKey(no) ? _operators[no] : null));
-            Fund = new NameTable(id => Locked(() => _funds.Where(f => f.Id == id).Select(f => f.Name).FirstOrDefault()));
+            Fund = new NameTable(id => Locked(() => FindFund(id)?.Name));
         }
 
         /// <summary>
