@@ -212,7 +212,12 @@ namespace O.Menu.Manage.FundManage
                 };
                 var output = GContext.Get<LSControllerOP>().LS_证券投资管理_结构化产品补仓回溯.Call(input, -1);
 
-                // This reply is not checked for null before ErrorNo is read.
+                //若调用接口返回为空，则弹出提示窗体提示
+                if (output == null)
+                {
+                    throw new OException((int)ModulePosition.补仓流水回溯 + (int)SmartNode.服务端, Message.QueryCapitalAccountFail, true);
+                }
+
                 if (output.ErrorNo != 0)
                 {
                     throw new OException((int)ModulePosition.补仓流水回溯 + (int)SmartNode.服务端, output.ErrorInfo, true);

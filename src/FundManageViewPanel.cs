@@ -106,7 +106,7 @@ namespace O.Menu.Manage.FundManage
         /// <param name="ex"></param>
         public void OnError(Exception ex)
         {
-            // Query results and errors may arrive on a worker thread; showing the message box is
+            // Errors from background work arrive on a worker thread; showing the message box is
             // marshalled onto the UI thread.
             if (this.InvokeRequired)
             {

@@ -67,11 +67,11 @@ namespace O.Menu.Manage.FundManage
             get
             {
                 // Three bands by unit value against the top-up line. With ActivePrice 1.00: Nav
-                // 0.98 gives the first hint, 1.03 gives the warning, and 1.06 gives the danger
-                // hint.
+                // 0.98 gives the danger hint, 1.03 gives the warning, and 1.06 gives the hint to
+                // keep watching.
                 if (Nav <= ActivePrice)
                 {
-                    return "持续关注";
+                    return "危险";
                 }
                 else if (Nav > ActivePrice && Nav <= 1.05 * ActivePrice)
                 {
@@ -80,7 +80,7 @@ namespace O.Menu.Manage.FundManage
 
                 // Reached when Nav is above 1.05 × ActivePrice, and also when either value is NaN,
                 // since every comparison with NaN is false.
-                return "危险";
+                return "持续关注";
             }
         }
 

@@ -30,7 +30,7 @@ namespace FundManage.Tests
             {
                 Assert.Equal("资金补仓", screen.Main.Text);
                 Assert.Equal(new[] { "稳健增利1号", "恒信分级2号", "远航结构化3号" }, screen.Funds.Select(f => f.FundName));
-                Assert.Equal(new[] { "持续关注", "警告", "危险" }, screen.Funds.Select(f => f.RiskTips));
+                Assert.Equal(new[] { "危险", "警告", "持续关注" }, screen.Funds.Select(f => f.RiskTips));
                 Assert.Null(screen.FundView.Columns["FundId"]);
                 Assert.Equal("100,000,000.00", Screen.Grid(screen.Field<Control>("gcFundInfo")).Rows[0].Cells[3].FormattedValue);
                 string[] footers = { "FundName", "FundSize", "NetValue", "RepayBaldebt", "InitialInvestment", "ClassifyMoney" };
@@ -279,7 +279,7 @@ namespace FundManage.Tests
         [Fact]
         public void RiskTipsBandsMeetAtTheLineAndAtFivePercentAboveIt()
         {
-            Assert.Equal(new[] { "持续关注", "持续关注", "警告", "警告", "危险" },
+            Assert.Equal(new[] { "危险", "危险", "警告", "警告", "持续关注" },
                 new[] { 0.5, 1.0, 1.01, 1.05, 1.06 }.Select(nav => new StructFundInfoEntity { ActivePrice = 1.0, Nav = nav }.RiskTips));
             Assert.Equal("2023-06-01", new StructFundInfoEntity { EstablishDate = 20230601 }.EstablishDateDisplay);
         }
