@@ -40,11 +40,9 @@ namespace O.Menu.Manage.FundManage
                     throw new OException((int)ModulePosition.资金账号查询 + (int)SmartNode.服务端, Message.QueryCapitalAccountFail, true);
                 }
 
-                var tempResult = output;
-
                 // The service output is enumerated directly, so an empty result gives an empty
                 // list rather than an error.
-                return tempResult.Select(p => new CapitalAccountEntity()
+                return output.Select(p => new CapitalAccountEntity()
                 {
                     CapitalAccountId = p.CapitalAccountId,
                     CapitalAccountNo = p.CapitalAccountNo,
@@ -131,9 +129,7 @@ namespace O.Menu.Manage.FundManage
 
                 // Only Rows is mapped, and only after ErrorNo has been checked, so a rejected
                 // reply never reaches this mapping.
-                var tempResult = output.Rows;
-
-                return tempResult.Select(p => new StructFundInfoEntity()
+                return output.Rows.Select(p => new StructFundInfoEntity()
                 {
                     FundId = p.FundId,
                     ActivePrice = p.ActivePrice,
@@ -179,9 +175,7 @@ namespace O.Menu.Manage.FundManage
                     throw new OException((int)ModulePosition.补仓流水查询 + (int)SmartNode.服务端, output.ErrorInfo, true);
                 }
 
-                var tempResult = output.Rows;
-
-                return tempResult.Select(p => new CoverCurrentInfoEntity()
+                return output.Rows.Select(p => new CoverCurrentInfoEntity()
                 {
                     BusinessDate = p.BusinessDate,
                     OccurBalance = p.OccurBalance,
