@@ -293,14 +293,14 @@ namespace O.Menu.Manage.FundManage
         /// </summary>
         private void gvFundInfo_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
-            StructFundInfoEntity view = gvFundInfo.GetRow((e).RowHandle) as StructFundInfoEntity;
-            if (view == null)
+            StructFundInfoEntity fundInfo = gvFundInfo.GetRow(e.RowHandle) as StructFundInfoEntity;
+            if (fundInfo == null)
             {
                 return;
             }
             // Only the IsExpect cell is coloured red, and only when RiskTips exactly matches this
             // text.
-            if (view.RiskTips == "有风险" && e.Column.FieldName == "IsExpect")
+            if (fundInfo.RiskTips == "有风险" && e.Column.FieldName == "IsExpect")
             {
                 e.Appearance.ForeColor = Color.Red;
             }
