@@ -70,7 +70,7 @@ namespace O.Menu.Manage.FundManage
             this.lblNetValue.Text = ChineseNumberHelper.DisplayValue(this.numNetValue.Value, DisplayType.DisplayCHNumberUnit, "");
         }
 
-        private void numSelectProperty_ValueChanged(object sender, EventArgs e)
+        private void numSelectCapital_ValueChanged(object sender, EventArgs e)
         {
             this.lblSelectCapital.Text = ChineseNumberHelper.DisplayValue(this.numSelectCapital.Value, DisplayType.DisplayCHNumberUnit, "");
         }
@@ -475,7 +475,7 @@ namespace O.Menu.Manage.FundManage
             this.numSelectCapital.Size = new Size(315, 28);
             this.numSelectCapital.TabIndex = 3;
             this.numSelectCapital.ThousandsSeparator = true;
-            this.numSelectCapital.ValueChanged += new EventHandler(this.numSelectProperty_ValueChanged);
+            this.numSelectCapital.ValueChanged += new EventHandler(this.numSelectCapital_ValueChanged);
             // 
             // PositionCoverDialog
             // 
