@@ -13,19 +13,19 @@ namespace O.Menu.Manage.FundManage
         void QueryFundInfo();
 
         /// <summary>
-        /// 查询掩护账户的信息
+        /// 查询补仓信息
         /// </summary>
         /// <param name="fundId"></param>
         void QueryCoverCurrentInfo(int fundId);
 
         /// <summary>
-        /// 保存掩护账户的信息
+        /// 新增补仓
         /// </summary>
         /// <param name="setInfo"></param>
         void AddCoverInfo(CoverCurrentSetEntity setInfo);
 
         /// <summary>
-        /// 撤销掩护账户
+        /// 补仓流水回溯
         /// </summary>
         /// <param name="entity"></param>
         void BacktrackCoverInfo(CoverCurrentInfoEntity entity);
@@ -49,7 +49,7 @@ namespace O.Menu.Manage.FundManage
         void FundInfoQueryCompleted(List<StructFundInfoEntity> entities);
 
         /// <summary>
-        /// 掩护账户的信息
+        /// 补仓信息
         /// </summary>
         /// <param name="entities"></param>
         void CoverInfoQueryCompleted(List<CoverCurrentInfoEntity> entities);
