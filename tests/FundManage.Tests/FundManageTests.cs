@@ -260,6 +260,7 @@ namespace FundManage.Tests
                 TextWriter console = Console.Error;
                 var log = new StringWriter();
                 Console.SetError(log);
+                TopUp(101, 1);
                 try
                 {
                     screen.Panel.RefreshView();
@@ -270,9 +271,11 @@ namespace FundManage.Tests
                     Console.SetError(console);
                 }
                 Assert.Contains("OMaster.BizComponent: 结构化产品信息正在查询中,请稍候！", log.ToString());
+                Screen.Wait(() => screen.Funds[0].RepayBaldebt == 1500001);
+                // the refused query does not run later
                 TopUp(101, 1);
                 Screen.Settle();
-                Assert.Equal(1500000, screen.Funds[0].RepayBaldebt);
+                Assert.Equal(1500001, screen.Funds[0].RepayBaldebt);
             }
         }
 
